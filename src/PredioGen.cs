@@ -34,7 +34,7 @@ public class PredioGen : MonoBehaviour {
     /// </summary>
     void Gen ()
     {
-        int gen = Random.Range(1, 3);
+        int gen = Random.Range(1, 5);
         switch (gen)
         {
             case 1:
@@ -50,7 +50,7 @@ public class PredioGen : MonoBehaviour {
                 Instantiate(Predio4, transform.position, Quaternion.identity);
                 break;
         }
-
+        dificulty += 1;
     }
 
     public Transform Predio1, Predio2, Predio3, Predio4;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -108,5 +109,29 @@ public class GameTests
         p.position = new Vector3(-19.5f, 0f);
         Run(".");
         Assert.DoesNotContain(p.gameObject, Engine.objects);
+    }
+
+    [Fact]
+    public void GeneratorSpawnsAllPrediosFaster ()
+    {
+        var w = Lvl();
+        w.GetComponent<WaveLife>().speed = 0f;
+        w.GetComponent<Rigidbody2D>().simulated = false;
+        var g = Find<PredioGen>();
+        Time.deltaTime = 0.5f;
+        Run("..");
+        Assert.Equal(4, Engine.objects.Count);
+        Run(".");
+        Assert.Equal(g.transform.position, Engine.objects.Last().transform.position);
+        Time.deltaTime = 2f;
+        Run(new string('.', 19));
+        Assert.Equal(1.48f, g.countdown, 4);
+        var names = new HashSet<string>();
+        for (int i = 0; i < 100; i++)
+        {
+            Run(".");
+            names.UnionWith(Engine.objects.Select(o => o.name));
+        }
+        Assert.Superset(new HashSet<string> { "Predio1", "Predio2", "Predio3", "Predio4" }, names);
     }
 }
